@@ -160,12 +160,13 @@ public class DebugMenu : MenuManagerBase
 
         switch (no)
         {
-            // Both rows fall through to the same world change; checkID is shown but never passed,
-            // and spawn index 0 is always used.
+            // Both rows fall through to the same world change, at the check point checkID.
             case((int)Menus.TO_CHECK_POINT):
             case ((int)Menus.TO_OTHER_WORLD):
                 ScreenFadeManager.Instance.startFade(Color.black, 0.5f, () => {
-                    MainScStart.Instance.changeWorld((WorldObject.World)worldCnt, 0, null);
+                    MainScStart.Instance.changeWorld((WorldObject.World)worldCnt, checkID, () => {
+                        ScreenFadeManager.Instance.endFade(0.5f, null);
+                    });
                     // Closing runs inside the fade callback, so the menu stays open until the
                     // screen is black.
                     cansel();
@@ -187,8 +188,7 @@ public class DebugMenu : MenuManagerBase
 
             case ((int)Menus.TO_DEBUG_ROOM):
                 ScreenFadeManager.Instance.startFade(Color.black, 0.5f, () => {
-                    // Only this path ends the fade, inside the world-change callback; the other
-                    // world change passes null.
+                    // The fade ends inside the world-change callback, as on the rows above.
                     MainScStart.Instance.changeWorld(WorldObject.World.DebugArea, 0, () => {
                         ScreenFadeManager.Instance.endFade(0.5f, null);
                     });

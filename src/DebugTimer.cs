@@ -34,6 +34,7 @@ public class DebugTimer : MonoBehaviour {
 		}
 	}
 	void OnGUI(){
-
+		// Drawn as FPSChecker draws its label, one line below it.
+		GUI.Label (new Rect (0f, 20f, 100f, 20f), timer + " frames", style);
 	}
 }

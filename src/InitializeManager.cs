@@ -35,8 +35,8 @@ public class InitializeManager
                     l = LanguageManager.LanguageType.Japanese.ToString();
                     break;
                 default:
-                    // Every system language, Japanese or not, currently resolves to Japanese.
-                    l = LanguageManager.LanguageType.Japanese.ToString();
+                    // Every other system language resolves to English.
+                    l = LanguageManager.LanguageType.English.ToString();
                     break;
 
             }

@@ -46,6 +46,8 @@ public class TouchPanel : MonoBehaviour,IPointerDownHandler,IDragHandler,IPointe
         nowPos = transform.InverseTransformPoint(eventData.position);
 		if (!anyUpdate) {
 			onPush ();
+		} else {
+			pushType = Type.PUSH;
 		}
 	}
     public void OnDrag(PointerEventData eventData){
@@ -61,12 +63,16 @@ public class TouchPanel : MonoBehaviour,IPointerDownHandler,IDragHandler,IPointe
         nowPos = transform.InverseTransformPoint(eventData.position);
 		if (!anyUpdate) {
 			onRelease ();
+		} else {
+			pushType = Type.RELEASE;
 		}
 	}
     public void OnPointerUp(PointerEventData eventData){
         nowPos = transform.InverseTransformPoint(eventData.position);
         if (!anyUpdate) {
 			onRelease ();
+		} else {
+			pushType = Type.RELEASE;
 		}
 	}
     private Vector2 event2local(Vector2 v){
