@@ -41,7 +41,7 @@ public class SceneNode : MonoBehaviour {
         loadScenes.Keys.CopyTo(keys, 0);
         foreach (var t in keys) 
         {
-            bool cacheFlag = false;
+            bool cacheFlag = t == thisSceneName;
             foreach( var useS in useScene )
             {
                 if (t == useS||t==thisSceneName)

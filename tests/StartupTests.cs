@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartupTests : World
@@ -10,11 +8,6 @@ public class StartupTests : World
     static string Line(string language, string category, int index)
     {
         return File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "LanguageText", language, "LM_" + category + ".txt"))[index];
-    }
-
-    static string[] Scenes()
-    {
-        return Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name).ToArray();
     }
 
     [Theory]

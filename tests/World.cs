@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -44,6 +46,11 @@ public abstract class World : IDisposable
     protected static string SavePath
     {
         get { return Path.Combine(Application.persistentDataPath, "savedata.json"); }
+    }
+
+    protected static string[] Scenes()
+    {
+        return Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name).ToArray();
     }
 
     protected static void Scene(string name, Action build)
