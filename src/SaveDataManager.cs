@@ -11,7 +11,7 @@ public class SaveDataManager
     public class BaseData
     {
         public int opResolution;
-        // Empty until the first launch picks a language.
+        // Null until the first launch picks a language.
         public string languageType;
     }
 

@@ -24,6 +24,7 @@ public class StartupTests : World
         Assert.Equal(new[] { "MainScene", "BackGroundScene", "FirstLoadingScene", "TalkScene", "XButtonScene", "TitleScene", "TouchBlockScene" }, Scenes());
         Assert.Contains("\"languageType\":\"" + language + "\"", File.ReadAllText(SavePath));
         Assert.Equal(1280, Screen.width);
+        Assert.Equal(720, Screen.height);
         Assert.Equal(language, PrefabCacheManager.Instance.getFont().name);
     }
 

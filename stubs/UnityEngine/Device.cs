@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         English,
         French,
-        German,
         Japanese,
         Unknown,
     }
@@ -205,10 +204,9 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.SceneManagement
 {
-    // Scenes are always added to the loaded ones; Single is not told apart.
+    // Scenes are always added to the loaded ones.
     public enum LoadSceneMode
     {
-        Single,
         Additive,
     }
 
