@@ -16,7 +16,7 @@ public class iOSPadCamera : MonoBehaviour {
 		}
 
 		// Screens of 1.45:1 or narrower get the pad position and scale. For example, 4:3 is 1.33.
-		if (((float)Screen.currentResolution.width) / ((float)Screen.currentResolution.height) <= 1.45f) {
+		if ((float)Screen.currentResolution.width / Screen.currentResolution.height <= 1.45f) {
 			var polygonTable = transform.GetComponent<PolygonTable> ();
 			if (polygonTable != null) {
 				polygonTable.setCameraPos (cameraPos);	
