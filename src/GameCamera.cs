@@ -77,8 +77,7 @@ public class GameCamera : MonoBehaviour {
 		movingScale += scaleInter;
 		// Orthographic size is 3/scale*baseSize. Scale 1 with baseSize 2.5 gives 7.5.
 		if (movingScale != 0) {
-			float s = (3.0f / movingScale);
-			mainCamera.orthographicSize = s * baseSize;
+			mainCamera.orthographicSize = 3.0f / movingScale * baseSize;
 		}
 
 		// The distance is capped at 2*CameraSpeed and a tenth of it is moved, so the camera moves

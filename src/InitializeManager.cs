@@ -28,8 +28,7 @@ public class InitializeManager
         // only once.
         if (string.IsNullOrEmpty(l))
         {
-            SystemLanguage lang = Application.systemLanguage;
-            switch (lang)
+            switch (Application.systemLanguage)
             {
                 case SystemLanguage.Japanese:
                     l = LanguageManager.LanguageType.Japanese.ToString();

@@ -1034,8 +1034,7 @@ public class LanguageManager
 	protected StringReader loadCSV(string path)
 	{
 		TextAsset data = Resources.Load("LanguageText/" + m_languageType.ToString() + "/" + path) as TextAsset;
-		StringReader stringReader = new StringReader(data.text);
-		return stringReader;
+		return new StringReader(data.text);
 	}
 
 	/// <summary>
